@@ -7,6 +7,49 @@ namespace ScriptDebuggerHost
 	using System.Runtime.InteropServices;
 
 	/// <summary>
+	/// Interface IProject
+	/// </summary>
+	[Guid("74995815-bd11-4637-8682-adab6c1885dd")]
+	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
+	[ComImport]
+	public interface IProject
+	{
+		[DispId(1)]
+		Scripts Scripts
+		{
+			[DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			get;
+		}
+
+		/// <summary>
+		/// The path is handed to the component as it is, so a relative path is taken from the
+		/// current directory.
+		/// </summary>
+		[DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
+		void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string FileName);
+
+		[DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
+		void SaveToFile([In, MarshalAs(UnmanagedType.BStr)] string FileName);
+
+		[DispId(17), MethodImpl(MethodImplOptions.InternalCall)]
+		void AddNamedItem([In, MarshalAs(UnmanagedType.BStr)] string Name, [Optional, In, MarshalAs(UnmanagedType.IDispatch), IDispatchConstant] object Object);
+
+		[DispId(34), MethodImpl(MethodImplOptions.InternalCall)]
+		void AddNamedItemFunc([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.BStr)] string FuncName, [In, MarshalAs(UnmanagedType.BStr)] string FuncDesc, [In] FuncType FuncType);
+	}
+
+	/// <summary>
+	/// Interface Project
+	/// </summary>
+	[Guid("74995815-bd11-4637-8682-adab6c1885dd")]
+	[CoClass(typeof(ProjectClass))]
+	[ComImport]
+	public interface Project : IProject
+	{
+	}
+
+	/// <summary>
 	/// Interface IProjectLocal
 	/// </summary>
 	[Guid("aa2f2053-219d-472d-9625-9fc80452168d")]
@@ -80,6 +123,17 @@ namespace ScriptDebuggerHost
 	}
 
 	/// <summary>
+	/// Interface Projects
+	/// </summary>
+	[Guid("6d661062-6fe9-4504-a9fa-58b6d3f2bd86")]
+	[DefaultMember("Item")]
+	[CoClass(typeof(ProjectsClass))]
+	[ComImport]
+	public interface Projects : IProjects
+	{
+	}
+
+	/// <summary>
 	/// Interface IScript
 	/// </summary>
 	[Guid("cb3106c5-6c24-42e2-8b60-fdb2738d290b")]
@@ -88,6 +142,16 @@ namespace ScriptDebuggerHost
 	[ComImport]
 	public interface IScript
 	{
+		/// <summary>
+		/// True from Run until the script stops.
+		/// </summary>
+		[DispId(13)]
+		bool IsRun
+		{
+			[DispId(13), MethodImpl(MethodImplOptions.InternalCall)]
+			get;
+		}
+
 		[DispId(9), MethodImpl(MethodImplOptions.InternalCall)]
 		void Run();
 
@@ -170,6 +234,17 @@ namespace ScriptDebuggerHost
 
 		[DispId(35), MethodImpl(MethodImplOptions.InternalCall)]
 		void RemoveNamedItemFunc([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.BStr)] string FuncName);
+	}
+
+	/// <summary>
+	/// Interface Script
+	/// </summary>
+	[Guid("cb3106c5-6c24-42e2-8b60-fdb2738d290b")]
+	[DefaultMember("Forms")]
+	[CoClass(typeof(ScriptClass))]
+	[ComImport]
+	public interface Script : IScript
+	{
 	}
 
 	/// <summary>
@@ -265,5 +340,16 @@ namespace ScriptDebuggerHost
 
 		[DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
 		void RemoveAll();
+	}
+
+	/// <summary>
+	/// Interface Scripts
+	/// </summary>
+	[Guid("9c923482-6972-40e7-ae66-81df6fd3d073")]
+	[DefaultMember("Item")]
+	[CoClass(typeof(ScriptsClass))]
+	[ComImport]
+	public interface Scripts : IScripts
+	{
 	}
 }

@@ -38,6 +38,31 @@ namespace ScriptDebuggerHost
         public virtual extern void RemoveAll();
     }
 
+    [ComImport, ClassInterface((short) 0), GuidAttribute("78E6909B-D3DE-4DCE-B92C-21C556365065")]
+    public class ProjectClass : IProject, Project, IProjectLocal
+    {
+        [DispId(1)]
+        public virtual extern Scripts Scripts { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string FileName);
+        [DispId(7), MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void SaveToFile([In, MarshalAs(UnmanagedType.BStr)] string FileName);
+        [DispId(0x11), MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void AddNamedItem([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, Optional, MarshalAs(UnmanagedType.IDispatch), IDispatchConstant] object Object);
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(0x22)]
+        public virtual extern void AddNamedItemFunc([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.BStr)] string FuncName, [In, MarshalAs(UnmanagedType.BStr)] string FuncDesc, [In] FuncType FuncType);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string GetNamedItemCoClass([In, MarshalAs(UnmanagedType.BStr)] string Name);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string GetNamedItemLibrary([In, MarshalAs(UnmanagedType.BStr)] string Name);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern int GetNamedItemFuncCount();
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void GetNamedItemFuncInfo([In] int Item, [Out, MarshalAs(UnmanagedType.BStr)] out string Name, [Out, MarshalAs(UnmanagedType.BStr)] out string FuncName, [Out, MarshalAs(UnmanagedType.BStr)] out string FuncDesc, out FuncType FuncType);
+    }
+
     /// <summary>
     /// Instances are COM objects; each method forwards to the component through the listed DispIds,
     /// so a DispId must match the type library or late-bound calls reach the wrong member.
@@ -45,6 +70,8 @@ namespace ScriptDebuggerHost
     [ComImport, DefaultMember("Forms"), GuidAttribute("767FD9DB-A703-4BE6-927B-9DB94FB2CBA1"), ClassInterface((short) 0)]
     public class ScriptClass : IScript, Script, IScriptLocal
     {
+        [DispId(13)]
+        public virtual extern bool IsRun { [DispId(13), MethodImpl(MethodImplOptions.InternalCall)] get; }
         [DispId(9), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Run();
         [DispId(10), MethodImpl(MethodImplOptions.InternalCall)]

@@ -17,6 +17,38 @@ namespace ScriptDebuggerHost {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public class HostClass : IHost, Host, IHostEvents_Event {
+        
+        [DispId(0)]
+        public virtual extern Projects Projects {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(0)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1)]
+        public virtual extern string ClientName {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(1)]
+            [param: In, MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(2)]
+        public virtual extern int ClientHandle {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(2)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(2)]
+            [param: In]
+            set;
+        }
+        
         /// <summary>
         /// InternalCall with no body lets the runtime forward this call to the COM object; the
         /// DispId must match the one on IHost.
@@ -28,6 +60,38 @@ namespace ScriptDebuggerHost {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(7)]
         public virtual extern void Sleep([In] int Milliseconds);
+        
+        public virtual extern event IHostEvents_FormChangeEventHandler FormChange;
+        
+        public virtual extern event IHostEvents_ScriptChangeEventHandler ScriptChange;
+        
+        public virtual extern event IHostEvents_ScriptStopEventHandler ScriptStop;
+        
+        public virtual extern event IHostEvents_BeforeScriptStopEventHandler BeforeScriptStop;
+        
+        public virtual extern event IHostEvents_ScriptRunEventHandler ScriptRun;
+        
+        public virtual extern event IHostEvents_BeforeScriptRunEventHandler BeforeScriptRun;
+        
+        public virtual extern event IHostEvents_FormRemoveEventHandler FormRemove;
+        
+        public virtual extern event IHostEvents_FormRenameEventHandler FormRename;
+        
+        public virtual extern event IHostEvents_FormAddEventHandler FormAdd;
+        
+        public virtual extern event IHostEvents_ScriptRemoveEventHandler ScriptRemove;
+        
+        public virtual extern event IHostEvents_ScriptRenameEventHandler ScriptRename;
+        
+        public virtual extern event IHostEvents_ScriptAddEventHandler ScriptAdd;
+        
+        public virtual extern event IHostEvents_ObjectNeedEventHandler ObjectNeed;
+    }
+    
+    [Guid("298A6212-3780-436D-87FC-DFDEA958C55E")]
+    [CoClass(typeof(HostClass))]
+    [ComImport()]
+    public interface Host : IHost, IHostEvents_Event {
     }
     
     /// <summary>
@@ -39,6 +103,32 @@ namespace ScriptDebuggerHost {
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface IHost {
+        
+        [DispId(0)]
+        Projects Projects {
+            [DispId(0)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
+        [DispId(1)]
+        string ClientName {
+            [DispId(1)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [DispId(1)]
+            [param: In, MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispId(2)]
+        int ClientHandle {
+            [DispId(2)]
+            get;
+            [DispId(2)]
+            [param: In]
+            set;
+        }
         
         [DispId(3)]
         void ShowDebugger([In] bool Show = true);
@@ -65,38 +155,140 @@ namespace ScriptDebuggerHost {
     }
     
     /// <summary>
+    /// Source interface of HostClass; the host calls these methods on every sink advised on its
+    /// connection point.
+    /// </summary>
+    [Guid("10223E2A-C4FF-4E12-867F-C55F9F1A90EA")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport()]
+    public interface IHostEvents {
+        
+        [DispId(1)]
+        void FormChange([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+        
+        [DispId(2)]
+        void ScriptChange([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(3)]
+        void ScriptStop([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In] int ErrCode);
+        
+        [DispId(4)]
+        void BeforeScriptStop([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(5)]
+        void ScriptRun([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(6)]
+        void BeforeScriptRun([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, Out, MarshalAs(UnmanagedType.Struct)] ref object Param);
+        
+        [DispId(7)]
+        void FormRemove([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+        
+        [DispId(8)]
+        void FormRename([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+        
+        [DispId(9)]
+        void FormAdd([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+        
+        [DispId(10)]
+        void ScriptRemove([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(11)]
+        void ScriptRename([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(12)]
+        void ScriptAdd([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+        
+        [DispId(13)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        object ObjectNeed([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
+    }
+    
+    /// <summary>
+    /// The .NET Framework runtime hands an add or remove of these events to a new
+    /// IHostEvents_EventProvider over the COM object, as ComEventInterface names it.
+    /// </summary>
+    [ComEventInterface(typeof(IHostEvents), typeof(IHostEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface IHostEvents_Event {
+        
+        event IHostEvents_FormChangeEventHandler FormChange;
+        
+        event IHostEvents_ScriptChangeEventHandler ScriptChange;
+        
+        event IHostEvents_ScriptStopEventHandler ScriptStop;
+        
+        event IHostEvents_BeforeScriptStopEventHandler BeforeScriptStop;
+        
+        event IHostEvents_ScriptRunEventHandler ScriptRun;
+        
+        event IHostEvents_BeforeScriptRunEventHandler BeforeScriptRun;
+        
+        event IHostEvents_FormRemoveEventHandler FormRemove;
+        
+        event IHostEvents_FormRenameEventHandler FormRename;
+        
+        event IHostEvents_FormAddEventHandler FormAdd;
+        
+        event IHostEvents_ScriptRemoveEventHandler ScriptRemove;
+        
+        event IHostEvents_ScriptRenameEventHandler ScriptRename;
+        
+        event IHostEvents_ScriptAddEventHandler ScriptAdd;
+        
+        event IHostEvents_ObjectNeedEventHandler ObjectNeed;
+    }
+    
+    /// <summary>
     /// Delegates are ComVisible false because they exist only on the .NET side to wrap event sinks.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IHostEvents_BeforeScriptStopEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IHostEvents_ScriptAddEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IHostEvents_ScriptChangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IHostEvents_ScriptRemoveEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void IHostEvents_ScriptRenameEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IHostEvents_ScriptRunEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
     /// <summary>
     /// The error code is handed on as the COM object supplied it.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void IHostEvents_ScriptStopEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In] int ErrCode);
+    
+    [ComVisible(false)]
+    public delegate void IHostEvents_FormAddEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+    
+    [ComVisible(false)]
+    public delegate void IHostEvents_FormChangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+    
+    [ComVisible(false)]
+    public delegate void IHostEvents_FormRemoveEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+    
+    [ComVisible(false)]
+    public delegate void IHostEvents_FormRenameEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, MarshalAs(UnmanagedType.Interface)] Form Form);
+    
+    /// <summary>
+    /// The third value is passed by reference, so a handler can hand a value back to the COM object.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void IHostEvents_BeforeScriptRunEventHandler([In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script, [In, Out, MarshalAs(UnmanagedType.Struct)] ref object Param);
+    
+    [ComVisible(false)]
+    [return: MarshalAs(UnmanagedType.Struct)]
+    public delegate object IHostEvents_ObjectNeedEventHandler([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.Interface)] Project Project, [In, MarshalAs(UnmanagedType.Interface)] Script Script);
     
     [DefaultMember("Item")]
     [Guid("CBA351DC-CB87-4CD8-9810-DD91318ED13B")]
@@ -137,6 +329,13 @@ namespace ScriptDebuggerHost {
         void RemoveAll();
     }
     
+    [DefaultMember("Item")]
+    [Guid("CBA351DC-CB87-4CD8-9810-DD91318ED13B")]
+    [CoClass(typeof(FormsClass))]
+    [ComImport()]
+    public interface Forms : IForms {
+    }
+    
     
     [Guid("85B84A82-3AA6-43BE-929D-8BF320CBEA8A")]
     [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
@@ -145,6 +344,12 @@ namespace ScriptDebuggerHost {
         
         [DispId(7)]
         void Open();
+    }
+    
+    [Guid("85B84A82-3AA6-43BE-929D-8BF320CBEA8A")]
+    [CoClass(typeof(FormClass))]
+    [ComImport()]
+    public interface Form : IForm {
     }
     
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]

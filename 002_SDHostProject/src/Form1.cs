@@ -116,13 +116,13 @@ namespace SDHostProject
 			Project.AddNamedItem("BasicForm", this);
 
 			// These entries refer to the "BasicForm" name, so AddNamedItem must come first.
-			Project.AddNamedItemFunc("BasicForm", "Text", "Text As String", ScriptDebuggerHost.FuncType.PropGetSet);
-			Project.AddNamedItemFunc("BasicForm", "Visible", "Visible As Boolean", ScriptDebuggerHost.FuncType.PropGetSet);
-			Project.AddNamedItemFunc("BasicForm", "Show", "Sub Show()", ScriptDebuggerHost.FuncType.Sub);
-			Project.AddNamedItemFunc("BasicForm", "Hide", "Sub Hide()", ScriptDebuggerHost.FuncType.Sub);
-			Project.AddNamedItemFunc("BasicForm", "Size", "Size As Size", ScriptDebuggerHost.FuncType.PropGetSet);
-			Project.AddNamedItemFunc("BasicForm", "Size.Height", "Height As Integer", ScriptDebuggerHost.FuncType.PropGetSet);
-			Project.AddNamedItemFunc("BasicForm", "Size.Width", "Width As Integer", ScriptDebuggerHost.FuncType.PropGetSet);
+			Project.AddNamedItemFunc("BasicForm", "Text", "Text As String", ScriptDebuggerHost.FuncType.ftProperty);
+			Project.AddNamedItemFunc("BasicForm", "Visible", "Visible As Boolean", ScriptDebuggerHost.FuncType.ftProperty);
+			Project.AddNamedItemFunc("BasicForm", "Show", "Sub Show()", ScriptDebuggerHost.FuncType.ftMethod);
+			Project.AddNamedItemFunc("BasicForm", "Hide", "Sub Hide()", ScriptDebuggerHost.FuncType.ftMethod);
+			Project.AddNamedItemFunc("BasicForm", "Size", "Size As Size", ScriptDebuggerHost.FuncType.ftProperty);
+			Project.AddNamedItemFunc("BasicForm", "Size.Height", "Height As Integer", ScriptDebuggerHost.FuncType.ftProperty);
+			Project.AddNamedItemFunc("BasicForm", "Size.Width", "Width As Integer", ScriptDebuggerHost.FuncType.ftProperty);
 			
 			// Looked up by name only after loading, so it comes from the project file.
 			Script = Project.Scripts.Item("Script");
