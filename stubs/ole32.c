@@ -23,16 +23,15 @@ int CoCreateInstance(const void *clsid, void *outer, unsigned int context, const
 {
 	Dl_info info;
 	char path[4096];
-	char *slash;
+	const char *slash;
 	void *assembly, *klass, *method, *result;
 	void *args[1] = { (void *) clsid };
 
 	*ppv = NULL;
 	if (!dladdr((void *) CoCreateInstance, &info))
 		return REGDB_E_CLASSNOTREG;
-	snprintf(path, sizeof path, "%s", info.dli_fname);
-	slash = strrchr(path, '/');
-	snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "%s", "ScriptDebuggerHost.StandIn.dll");
+	slash = strrchr(info.dli_fname, '/');
+	snprintf(path, sizeof path, "%.*sScriptDebuggerHost.StandIn.dll", slash ? (int) (slash + 1 - info.dli_fname) : 0, info.dli_fname);
 
 	assembly = mono_domain_assembly_open(mono_domain_get(), path);
 	if (!assembly)
