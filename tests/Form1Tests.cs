@@ -117,6 +117,7 @@ namespace SDHostProject.Tests
 				var events = (IHostEvents_Event) Activator.CreateInstance(providerType, form.Host);
 				var calls = new List<string>();
 				IHostEvents_ScriptRunEventHandler removed = (project, script) => calls.Add("removed run");
+				events.ScriptRun -= removed;
 				events.ScriptRun += removed;
 				events.ScriptRun += (project, script) => calls.Add(project == form.Project && script == form.Script ? "run" : "run of another");
 				events.ScriptStop += (project, script, errCode) => calls.Add(script == form.Script ? "stop " + errCode : "stop of another");

@@ -97,13 +97,16 @@ namespace ScriptDebuggerHost
 
     /// <summary>
     /// Detaches the first sink whose FormChange delegate equals handler. A handler that was never
-    /// added changes nothing, and an empty list skips the loop.
+    /// added changes nothing, and an empty list skips the loop. With no list, before the first add
+    /// or after the last removal, it returns at once.
     /// </summary>
     public void remove_FormChange(IHostEvents_FormChangeEventHandler handler)
     {
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         // Count is read before any removal, so the test below compares against the size the list
         // had on entry.
         int count = this.m_aEventSinkHelpers.Count;
@@ -174,6 +177,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -232,6 +237,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -291,6 +298,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -349,6 +358,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -408,6 +419,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -466,6 +479,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -524,6 +539,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -582,6 +599,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -640,6 +659,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -698,6 +719,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -756,6 +779,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
@@ -814,6 +839,8 @@ namespace ScriptDebuggerHost
       System.Threading.Monitor.Enter(this);
       try
       {
+        if (this.m_aEventSinkHelpers == null)
+          return;
         int count = this.m_aEventSinkHelpers.Count;
         int index = 0;
         if (0 < count)
