@@ -14,10 +14,10 @@ namespace ScriptDebuggerHost
         [MethodImpl(MethodImplOptions.InternalCall), DispId(7)]
         public virtual extern void Open();
         /// <summary>
-        /// TypeLibFunc 0x40 marks this member hidden in the type library, so browsers omit it while
+        /// FHidden marks this member hidden in the type library, so browsers omit it while
         /// late-bound callers can still invoke it.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void RaiseChangeEvent();
     }
 }

@@ -8,10 +8,10 @@ namespace ScriptDebuggerHost
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// ClassInterface 0 means no class interface is generated; callers reach members only through
+    /// ClassInterface None means no class interface is generated; callers reach members only through
     /// the implemented interfaces, and every member is an extern call into the COM object.
     /// </summary>
-    [ComImport, ClassInterface((short) 0), DefaultMember("Item"), GuidAttribute("19F1BA6B-D209-48D7-A762-0BE7347CFC7D")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), DefaultMember("Item"), GuidAttribute("19F1BA6B-D209-48D7-A762-0BE7347CFC7D")]
     public class ProjectsClass : IProjects, Projects, IEnumerable
     {
         /// <summary>
@@ -19,7 +19,7 @@ namespace ScriptDebuggerHost
         /// IEnumVARIANT into an IEnumerator, so foreach over this collection goes through COM
         /// rather than a managed list.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x41), DispId(-4)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
         /// <summary>
@@ -38,7 +38,7 @@ namespace ScriptDebuggerHost
         public virtual extern void RemoveAll();
     }
 
-    [ComImport, ClassInterface((short) 0), GuidAttribute("78E6909B-D3DE-4DCE-B92C-21C556365065")]
+    [ComImport, ClassInterface(ClassInterfaceType.None), GuidAttribute("78E6909B-D3DE-4DCE-B92C-21C556365065")]
     public class ProjectClass : IProject, Project, IProjectLocal
     {
         [DispId(1)]
@@ -67,7 +67,7 @@ namespace ScriptDebuggerHost
     /// Instances are COM objects; each method forwards to the component through the listed DispIds,
     /// so a DispId must match the type library or late-bound calls reach the wrong member.
     /// </summary>
-    [ComImport, DefaultMember("Forms"), GuidAttribute("767FD9DB-A703-4BE6-927B-9DB94FB2CBA1"), ClassInterface((short) 0)]
+    [ComImport, DefaultMember("Forms"), GuidAttribute("767FD9DB-A703-4BE6-927B-9DB94FB2CBA1"), ClassInterface(ClassInterfaceType.None)]
     public class ScriptClass : IScript, Script, IScriptLocal
     {
         [DispId(13)]
@@ -77,12 +77,12 @@ namespace ScriptDebuggerHost
         [DispId(10), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Stop();
         /// <summary>
-        /// TypeLibFunc 0x440 combines the hidden flag with another type library flag; the line
-        /// number is passed as a plain int.
+        /// FNonBrowsable and FHidden keep this member out of type library browsers; the line number
+        /// is passed as a plain int.
         /// </summary>
-        [DispId(11), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x440)]
+        [DispId(11), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FNonBrowsable | TypeLibFuncFlags.FHidden)]
         public virtual extern void ToggleBreakpoint([In] int Line);
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x440), DispId(12)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FNonBrowsable | TypeLibFuncFlags.FHidden), DispId(12)]
         public virtual extern bool IsBreakpoint([In] int Line);
         /// <summary>
         /// Object is optional and marshaled as IDispatch, so a value given here must expose
@@ -99,7 +99,7 @@ namespace ScriptDebuggerHost
         [DispId(0x18), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Struct)]
         public virtual extern object GetPropertyValue([In, MarshalAs(UnmanagedType.BStr)] string PropertyName);
-        [TypeLibFunc((short) 0x440), DispId(0x19), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FNonBrowsable | TypeLibFuncFlags.FHidden), DispId(0x19), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Debug();
         /// <summary>
         /// WaitMessage is a single bool passed through to the component.
@@ -132,10 +132,10 @@ namespace ScriptDebuggerHost
         [DispId(0x23), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void RemoveNamedItemFunc([In, MarshalAs(UnmanagedType.BStr)] string Name, [In, MarshalAs(UnmanagedType.BStr)] string FuncName);
         /// <summary>
-        /// TypeLibFunc 0x40 marks the member hidden in the type library; these stop and event
+        /// FHidden marks the member hidden in the type library; these stop and event
         /// members are for the host itself rather than script authors.
         /// </summary>
-        [TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void InternalStop();
         /// <summary>
         /// Handle is a 32-bit int, so a window handle passed here is narrowed to int.
@@ -144,7 +144,7 @@ namespace ScriptDebuggerHost
         public virtual extern void EnableWindows([In] int Handle);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void DisableWindows([In] int Handle);
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void DoStop();
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -155,9 +155,9 @@ namespace ScriptDebuggerHost
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
         public virtual extern string GetNamedItem([In] int Index);
-        [TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FHidden), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void RaiseChangeEvent();
-        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x40)]
+        [MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden)]
         public virtual extern void RaiseStopEvent();
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern int GetNamedItemFuncCount();
@@ -169,14 +169,14 @@ namespace ScriptDebuggerHost
         public virtual extern void GetNamedItemFuncInfo([In] int Item, [Out, MarshalAs(UnmanagedType.BStr)] out string Name, [Out, MarshalAs(UnmanagedType.BStr)] out string FuncName, [Out, MarshalAs(UnmanagedType.BStr)] out string FuncDesc, out FuncType FuncType);
     }
 
-    [ComImport, GuidAttribute("B0828B57-1F05-4E39-AF01-9B5C006D96B9"), DefaultMember("Item"), ClassInterface((short) 0)]
+    [ComImport, GuidAttribute("B0828B57-1F05-4E39-AF01-9B5C006D96B9"), DefaultMember("Item"), ClassInterface(ClassInterfaceType.None)]
     public class ScriptsClass : IScripts, Scripts, IEnumerable
     {
         /// <summary>
         /// DispId -4 with the enumerator marshaler lets foreach walk the scripts; the marshaler
         /// wraps the IEnumVARIANT the component returns.
         /// </summary>
-        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc((short) 0x41)]
+        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall), TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern IEnumerator GetEnumerator();
         /// <summary>
