@@ -55,132 +55,132 @@ namespace ScriptDebuggerHost
         }
 
         /// <summary>
-        /// c is passed by reference so the handler can write back a value the host reads after the
-        /// call returns.
+        /// Param is passed by reference so the handler can write back a value the host reads after
+        /// the call returns.
         /// </summary>
-        public void BeforeScriptRun(Project a, Script b, ref object c)
+        public void BeforeScriptRun(Project Project, Script Script, ref object Param)
         {
             // Reading the field into a local once keeps the null check and the call on the same
             // delegate even if the field is changed concurrently.
             IHostEvents_BeforeScriptRunEventHandler handler = this.m_BeforeScriptRunDelegate;
             if (handler != null)
             {
-                handler(a, b, ref c);
+                handler(Project, Script, ref Param);
             }
         }
 
-        public void BeforeScriptStop(Project a, Script b)
+        public void BeforeScriptStop(Project Project, Script Script)
         {
             IHostEvents_BeforeScriptStopEventHandler handler = this.m_BeforeScriptStopDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
-        public void FormAdd(Project a, Script b, Form c)
+        public void FormAdd(Project Project, Script Script, Form Form)
         {
             IHostEvents_FormAddEventHandler handler = this.m_FormAddDelegate;
             if (handler != null)
             {
-                handler(a, b, c);
+                handler(Project, Script, Form);
             }
         }
 
-        public void FormChange(Project a, Script b, Form c)
+        public void FormChange(Project Project, Script Script, Form Form)
         {
             IHostEvents_FormChangeEventHandler handler = this.m_FormChangeDelegate;
             if (handler != null)
             {
-                handler(a, b, c);
+                handler(Project, Script, Form);
             }
         }
 
-        public void FormRemove(Project a, Script b, Form c)
+        public void FormRemove(Project Project, Script Script, Form Form)
         {
             IHostEvents_FormRemoveEventHandler handler = this.m_FormRemoveDelegate;
             if (handler != null)
             {
-                handler(a, b, c);
+                handler(Project, Script, Form);
             }
         }
 
-        public void FormRename(Project a, Script b, Form c)
+        public void FormRename(Project Project, Script Script, Form Form)
         {
             IHostEvents_FormRenameEventHandler handler = this.m_FormRenameDelegate;
             if (handler != null)
             {
-                handler(a, b, c);
+                handler(Project, Script, Form);
             }
         }
 
         /// <summary>
         /// Returns the handler's object to the host; with no handler set the host receives null.
         /// </summary>
-        public object ObjectNeed(string a, Project b, Script c)
+        public object ObjectNeed(string Name, Project Project, Script Script)
         {
             IHostEvents_ObjectNeedEventHandler handler = this.m_ObjectNeedDelegate;
             if (handler != null)
             {
-                return handler(a, b, c);
+                return handler(Name, Project, Script);
             }
             return null;
         }
 
-        public void ScriptAdd(Project a, Script b)
+        public void ScriptAdd(Project Project, Script Script)
         {
             IHostEvents_ScriptAddEventHandler handler = this.m_ScriptAddDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
-        public void ScriptChange(Project a, Script b)
+        public void ScriptChange(Project Project, Script Script)
         {
             IHostEvents_ScriptChangeEventHandler handler = this.m_ScriptChangeDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
-        public void ScriptRemove(Project a, Script b)
+        public void ScriptRemove(Project Project, Script Script)
         {
             IHostEvents_ScriptRemoveEventHandler handler = this.m_ScriptRemoveDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
-        public void ScriptRename(Project a, Script b)
+        public void ScriptRename(Project Project, Script Script)
         {
             IHostEvents_ScriptRenameEventHandler handler = this.m_ScriptRenameDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
-        public void ScriptRun(Project a, Script b)
+        public void ScriptRun(Project Project, Script Script)
         {
             IHostEvents_ScriptRunEventHandler handler = this.m_ScriptRunDelegate;
             if (handler != null)
             {
-                handler(a, b);
+                handler(Project, Script);
             }
         }
 
         /// <summary>
-        /// c is forwarded unchanged; its meaning comes from the host.
+        /// ErrCode is forwarded unchanged; its meaning comes from the host.
         /// </summary>
-        public void ScriptStop(Project a, Script b, int c)
+        public void ScriptStop(Project Project, Script Script, int ErrCode)
         {
             IHostEvents_ScriptStopEventHandler handler = this.m_ScriptStopDelegate;
             if (handler != null)
             {
-                handler(a, b, c);
+                handler(Project, Script, ErrCode);
             }
         }
     }
