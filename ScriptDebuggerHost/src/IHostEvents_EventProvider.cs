@@ -36,28 +36,28 @@ namespace ScriptDebuggerHost
       System.Guid eventsGuid;
       // These 16 bytes form the interface ID passed to FindConnectionPoint. The Guid byte-array
       // constructor requires exactly 16.
-      byte[] p = new byte[16];
-      p[0] = 42;
-      p[1] = 62;
-      p[2] = 34;
-      p[3] = 16;
-      p[4] = 255;
-      p[5] = 196;
-      p[6] = 18;
-      p[7] = 78;
-      p[8] = 134;
-      p[9] = 127;
-      p[10] = 197;
-      p[11] = 95;
-      p[12] = 159;
-      p[13] = 26;
-      p[14] = 144;
-      p[15] = 234;
-      eventsGuid = new System.Guid(p);
+      byte[] guidBytes = new byte[16];
+      guidBytes[0] = 42;
+      guidBytes[1] = 62;
+      guidBytes[2] = 34;
+      guidBytes[3] = 16;
+      guidBytes[4] = 255;
+      guidBytes[5] = 196;
+      guidBytes[6] = 18;
+      guidBytes[7] = 78;
+      guidBytes[8] = 134;
+      guidBytes[9] = 127;
+      guidBytes[10] = 197;
+      guidBytes[11] = 95;
+      guidBytes[12] = 159;
+      guidBytes[13] = 26;
+      guidBytes[14] = 144;
+      guidBytes[15] = 234;
+      eventsGuid = new System.Guid(guidBytes);
       // If the host has no connection point for this ID, the call throws. Both fields then stay
       // null, so the next add tries Init again.
       this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out connectionPoint);
-      this.m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)connectionPoint;
+      this.m_ConnectionPoint = connectionPoint;
       // The list is created only after the connection point was found, so a failed lookup leaves
       // no half-initialized state.
       this.m_aEventSinkHelpers = new System.Collections.ArrayList();
