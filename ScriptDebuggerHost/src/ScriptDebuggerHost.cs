@@ -302,9 +302,7 @@ namespace ScriptDebuggerHost {
         /// assembly can be loaded.
         /// </summary>
         [DispId(-4)]
-        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMar" +
-            "shaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b0" +
-            "3f5f7f11d50a3a")]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [TypeLibFunc(TypeLibFuncFlags.FHidden | TypeLibFuncFlags.FRestricted)]
         new IEnumerator GetEnumerator();
         
